@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class UpdateEnergy : MonoBehaviour
+{
+  public GameObject MainCamera;
+	private void OnEnable()
+	{
+		base.InvokeRepeating("Fuel", 1.2f, 3f);
+		i = 0;
+	}
+
+  public void Fuel()
+  {
+    i++;
+		if ( i == 1 ){
+      UpdateFuel_1();
+    }
+    if ( i == 2 ){
+      UpdateFuel_2();
+    }
+    if ( i == 3 ){
+      UpdateFuel_3();
+    }
+  }
+  public void UpdateFuel_1()
+  {
+    float missingFuel = 100f - MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount;
+    MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount = MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount + missingFuel / 3f;
+    MainCamera.GetComponent<ReactorParametrsSqript>().Radiation = MainCamera.GetComponent<ReactorParametrsSqript>().Radiation + 2f;
+  }
+
+  public void UpdateFuel_2()
+  {
+    float missingFuel = 100f - MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount;
+    MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount = MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount + missingFuel / 2f;
+    MainCamera.GetComponent<ReactorParametrsSqript>().Radiation = MainCamera.GetComponent<ReactorParametrsSqript>().Radiation + 2f;
+  }
+
+    public void UpdateFuel_3()
+  {
+    float missingFuel = 100f - MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount;
+    MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount = MainCamera.GetComponent<ReactorParametrsSqript>().FuelAmount + missingFuel;
+    MainCamera.GetComponent<ReactorParametrsSqript>().Radiation = MainCamera.GetComponent<ReactorParametrsSqript>().Radiation + 2f;
+  }
+
+	private int i;
+}
