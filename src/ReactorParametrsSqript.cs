@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class ReactorParametrsSqript : MonoBehaviour
 {
@@ -601,6 +602,12 @@ public class ReactorParametrsSqript : MonoBehaviour
         public void SetUnPause()
         {
             Time.timeScale = 1;
+        }
+
+        public void Replay()
+        {
+            PlayerPrefs.SetString("Replay", "true");
+            SceneManager.LoadScene("Menu");
         }
 
         public void EndSearcher()//Поиск конца игры 

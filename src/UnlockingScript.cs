@@ -3,6 +3,7 @@
  * two helpers set that count to 12 or 0 and then refresh the locks.
  */
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class UnlockingScript : MonoBehaviour {
 
@@ -62,6 +63,11 @@ public class UnlockingScript : MonoBehaviour {
 			Lock12.SetActive(false);
 		if (lvlunlocked > 12)
 			Lock13.SetActive(false);
+	}
+
+	public void LoadLevel(int level) {
+		PlayerPrefs.SetInt("nextlevel", level);
+		SceneManager.LoadScene("Reactor");
 	}
 
 	public void GodMode() {
