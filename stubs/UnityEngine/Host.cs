@@ -82,10 +82,12 @@ namespace UnityEngine
             double end = clock + seconds * Time.timeScale;
             while (Time.timeScale > 0)
             {
-                Invoke next = invokes.Where(i => i.due <= end).OrderBy(i => i.due).FirstOrDefault();
+                // A little slack, so that frames of 0.02 s, which a float holds a little short,
+                // still bring due what is due at the end of the time they add up to.
+                Invoke next = invokes.Where(i => i.due <= end + 1e-6).OrderBy(i => i.due).FirstOrDefault();
                 if (next == null)
                 {
-                    clock = end;
+                    clock = Math.Max(clock, end);
                     break;
                 }
                 clock = next.due;
