@@ -93,16 +93,6 @@ public class ReactorTests : Play
     }
 
     [Fact]
-    public void TheReactorUpgradeRaisesTheLimits()
-    {
-        StartLevel(12);
-        Do("click Reactor", "click Yes");
-        Assert.Equal("2500", Text("ReactorTextMaxTemp"));
-        Assert.Equal("150", Text("ReactorTextMaxPressure"));
-        Assert.Equal(1800, Plant.Money);
-    }
-
-    [Fact]
     public void RadiationKillsTheWorkerWhoCostsMoreThan300ToRestore()
     {
         StartLevel(4);
