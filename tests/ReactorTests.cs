@@ -221,12 +221,12 @@ public class ReactorTests : Play
     {
         StartLevel(2);
         Do("click Pause", "wait 1");
-        string money = Text("ReactorTemp");
+        string shown = Text("ReactorTemp");
         Do("wait 3");
-        Assert.Equal(money, Text("ReactorTemp"));
+        Assert.Equal(shown, Text("ReactorTemp"));
 
         Do("click Play", "wait 3");
-        Assert.NotEqual(money, Text("ReactorTemp"));
+        Assert.NotEqual(shown, Text("ReactorTemp"));
 
         Do("click SterjniControl");
         Assert.True(On("VoiceOnceSterjni"));
