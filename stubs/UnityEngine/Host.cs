@@ -92,7 +92,7 @@ namespace UnityEngine
                 }
                 clock = next.due;
                 next.due += next.rate;
-                next.target.GetType().GetMethod(next.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes).Invoke(next.target, null);
+                Send(next.target, next.method);
             }
         }
 
