@@ -542,7 +542,7 @@ public class ReactorParametrsSqript : MonoBehaviour
 
         void Update()
         {
-            Vector3 pos = new Vector3(Sterjni.transform.position.x, Sterjni.transform.position.y + 0.04f * (KSterj * 1.32f - Sterjni.transform.position.y), Sterjni.transform.position.x);
+            Vector3 pos = new Vector3(Sterjni.transform.position.x, Sterjni.transform.position.y + 0.04f * (KSterj * 1.32f - Sterjni.transform.position.y), Sterjni.transform.position.z);
             Sterjni.transform.position = pos;
             Nasos.transform.Rotate(0, 0, 10 * KPump);
             Nasos.GetComponent<AudioSource>().pitch = 0.4f + KPump / 2;

@@ -5,6 +5,7 @@ public class UpdateEnergy : MonoBehaviour
   public GameObject MainCamera;
 	private void OnEnable()
 	{
+		base.CancelInvoke("Fuel");
 		base.InvokeRepeating("Fuel", 1.2f, 3f);
 		i = 0;
 	}

@@ -7,7 +7,9 @@ public class ReactorTests : Play
     public void RodsAndPumpDriveTemperaturesPowerMoneyAndGauges()
     {
         StartLevel(5);
+        Obj("Sterjni").transform.position = new Vector3(1, 0, 2);
         Do("slide SterjniControl 0.5", "slide PumpControl 1", "wait 40");
+        Assert.Equal(2, Obj("Sterjni").transform.position.z);
         int reactor = Number("ReactorTemp");
         Assert.True(reactor > 400);
         Assert.True(Number("GeneratorTempText") > 200);
@@ -206,7 +208,7 @@ public class ReactorTests : Play
         StartLevel(5);
         Plant.FuelAmount = 40;
         Plant.Money = 150;
-        Do("click ReFuel", "click Yes", "click ReFuelObj", "wait 1.3");
+        Do("click ReFuel", "click Yes", "click ReFuelObj", "click ReFuelObj", "wait 1.3");
         Assert.InRange(Plant.FuelAmount, 59, 60);
         Assert.Equal(2, Plant.Radiation, 0);
         Do("wait 3");

@@ -135,6 +135,11 @@ namespace UnityEngine
         {
             Host.invokes.Add(new Host.Invoke { target = this, method = methodName, due = Host.clock + time, rate = repeatRate });
         }
+
+        public void CancelInvoke(string methodName)
+        {
+            Host.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
     }
 
     public class Transform : Component
