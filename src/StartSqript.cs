@@ -35,8 +35,8 @@ public class StartSqript : MonoBehaviour {
 			// The saved value names a scene object, such as English, written by the language
 			// buttons; a clone of it is made and its Button click is replayed to rerun the
 			// language handlers.
-			GameObject myprogress = Instantiate (GameObject.Find (PlayerPrefs.GetString ("PrefsLang")));
-			UnityEngine.UI.Button button = myprogress.GetComponent<UnityEngine.UI.Button> ();
+			GameObject savedLanguage = Instantiate (GameObject.Find (PlayerPrefs.GetString ("PrefsLang")));
+			UnityEngine.UI.Button button = savedLanguage.GetComponent<UnityEngine.UI.Button> ();
 			// Click's sound is held off for the replayed click and turned back on afterwards.
 			Click.GetComponent<AudioSource> ().playOnAwake = false;
 			button.onClick.Invoke ();
