@@ -7,19 +7,19 @@ public class UpdateEnergy : MonoBehaviour
 	{
 		base.CancelInvoke("Fuel");
 		base.InvokeRepeating("Fuel", 1.2f, 3f);
-		i = 0;
+		step = 0;
 	}
 
   public void Fuel()
   {
-    i++;
-		if ( i == 1 ){
+    step++;
+		if ( step == 1 ){
       UpdateFuel_1();
     }
-    if ( i == 2 ){
+    if ( step == 2 ){
       UpdateFuel_2();
     }
-    if ( i == 3 ){
+    if ( step == 3 ){
       UpdateFuel_3();
     }
   }
@@ -44,5 +44,5 @@ public class UpdateEnergy : MonoBehaviour
     MainCamera.GetComponent<ReactorParametrsSqript>().Radiation = MainCamera.GetComponent<ReactorParametrsSqript>().Radiation + 2f;
   }
 
-	private int i;
+	private int step;
 }
